@@ -18,13 +18,13 @@ public class FitfthMainCam : MonoBehaviour {
         // The camera stays still for the first 10 seconds of this scene, then starts drifting.
         if(timer > 10) {
              
-            a += 1 * Time.deltaTime;
-            a1 += 0.7f * Time.deltaTime;
+            xAngle += 1 * Time.deltaTime;
+            yAngle += 0.7f * Time.deltaTime;
             // Orbit radius grows with scene time, e.g. at timer 20 both offsets swing around d =
             // 18, between 0 and 36.
             float d = timer * 0.9f;
-            float x = d + d * Mathf.Sin(a);
-            float y = d + d * Mathf.Cos(a1);
+            float x = d + d * Mathf.Sin(xAngle);
+            float y = d + d * Mathf.Cos(yAngle);
             transform.position = new Vector3(x,y,z);
         }
 
@@ -34,5 +34,5 @@ public class FitfthMainCam : MonoBehaviour {
         }
     }
     float z = -6.0f;
-    float  a,a1;
+    float  xAngle,yAngle;
 }

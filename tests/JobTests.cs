@@ -63,20 +63,20 @@ public class JobTests {
     public void Job3_FifthSceneCameraHoldsThenOrbits() {
         var camera = Load("FifthScene").transform;
         var start = camera.position;
-        float timer = 0, a = 0, a1 = 0;
+        float timer = 0, xAngle = 0, yAngle = 0;
         for (int i = 0; i < 900; i++) {
             Engine.Frame(dt);
             timer += dt;
             if (timer <= 10) {
                 Assert.Equal(start, camera.position);
             } else {
-                a += dt;
-                a1 += 0.7f * dt;
+                xAngle += dt;
+                yAngle += 0.7f * dt;
             }
         }
         float d = 0.9f * timer;
-        Assert.Equal(d + d * MathF.Sin(a), camera.position.x, 1e-4f);
-        Assert.Equal(d + d * MathF.Cos(a1), camera.position.y, 1e-4f);
+        Assert.Equal(d + d * MathF.Sin(xAngle), camera.position.x, 1e-4f);
+        Assert.Equal(d + d * MathF.Cos(yAngle), camera.position.y, 1e-4f);
         Assert.Equal(-6, camera.position.z);
     }
 
