@@ -90,11 +90,11 @@ public class RaymarchCamera : MonoBehaviour {
         Matrix4x4 frustum = Matrix4x4.identity;
         // Half-height of the view plane at distance 1; e.g. 60° field of view gives tan 30° ≈
         // 0.577.
-        float fov = Mathf.Tan((cam.fieldOfView * 0.5f) * Mathf.Deg2Rad);
+        float halfHeight = Mathf.Tan((cam.fieldOfView * 0.5f) * Mathf.Deg2Rad);
 
 
-        Vector3 goRight = Vector3.right * fov  * cam.aspect;
-        Vector3 goUp = Vector3.up * fov;
+        Vector3 goRight = Vector3.right * halfHeight  * cam.aspect;
+        Vector3 goUp = Vector3.up * halfHeight;
         // Forward is taken as -Z, the view-space convention of Unity cameras.
         Vector3 TL = (-Vector3.forward - goRight + goUp);
         Vector3 TR = (-Vector3.forward + goRight + goUp);
