@@ -10,9 +10,9 @@ public class SphereController : MonoBehaviour
     {
 	for (int i = 0; i < numSpheres; i++)
 	{
-	    GameObject cube = Instantiate (sphere);
+	    GameObject newSphere = Instantiate (sphere);
 	    // Integer Random.Range excludes its maximum, so x is whole numbers -10..9 and y -8..7.
-	    cube.transform.position = new Vector3
+	    newSphere.transform.position = new Vector3
 		(
 		 Random.Range (-10, 10),
 		 Random.Range (-8, 8),
